@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using Xamarin.Forms;
+using System.Xml.Serialization;
+using Newtonsoft.Json;
+using System.Collections.ObjectModel;
+
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Xaml;
+
+namespace App2
+{
+    [XamlFilePath("ListViewPage1.xaml")]
+
+    public partial class ListViewPage1 : ContentPage
+    {
+        public ObservableCollection<string> Items { get; set; }
+        private double StepValue;
+        Button PlusBtn;
+        Button MinusBtn;
+        Entry Entry;
+        public List<Gender> renewweeklyitems { get; set; }
+
+        #region constructor
+        /// <summary>
+        /// Initializes a new instance of the App2.ListViewPage1 class.
+        /// </summary>
+        public ListViewPage1()
+        {
+            InitializeComponent();
+            GetXml();
+            StepValue = 1;
+            SSlider = new Slider
+            {
+                Minimum = 0,
+                Maximum = 5,
+                Value = 0
+            };
+            SSlider.ValueChanged += OnSliderValueChanged;
+        }
+        #endregion
+
+
+        #region event handling methods
+        public async void Remove_Clicked(object sender, EventArgs e)
+        {
+            Employee data1 = ((MenuItem)sender).CommandParameter as Employee;
+
+            var httpClient = new HttpClient();
+            var response = await httpClient.DeleteAsync($"http://203.0.113.10/TestAPI/api/Students/DeleteStudent/{data1.ID}");
+            var CheckResponseXml = response.StatusCode;
+            if (CheckResponseXml.ToString() == "OK") { DisplayAlert("Success", "Employee deleted successfully.", "ok"); }
+            GetXml();
+        }
+        private async void Update_Clicked(object sender, EventArgs e)
+        {
+            Employee data2 = ((MenuItem)sender).CommandParameter as Employee;
+            Id.Text = data2.ID.ToString();
+            username.Text = data2.UserName;
+            Password.Text = data2.Password;
+            Number.Text = data2.ContactNo;
+            Gender.SelectedItem = data2.GenderId;
+        }
+        private void OnSliderValueChanged(object sender, ValueChangedEventArgs e)
+        {
+            var newStep = Math.Round(e.NewValue / StepValue);
+            SSlider.Value = newStep * StepValue;
+        }
+        async void Handle_ItemTapped(object sender, Xamarin.Forms.ItemTappedEventArgs e)
+        {
+            if (e.Item == null) return;
+            await DisplayAlert("Item Tapped", "An item was tapped.", "OK");
+
+            //Deselect Item
+            ((ListView)sender).SelectedItem = null;
+        }
+
+        private async void NavigateButton_OnClicked(object sender, EventArgs e)
+        {
+            var maincontact = new Employee { ID = Convert.ToInt16(Id.Text), UserName = username.Text, Password = Password.Text, ContactNo = Number.Text };
+
+            var httpClient = new HttpClient();
+
+            var json = JsonConvert.SerializeObject(maincontact);
+
+            var content = new StringContent(json);
+
+            content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
+
+            var response = httpClient.PostAsync($"http://203.0.113.10/TestAPI/api/Students/PostStudent/{maincontact}", content);
+            DisplayAlert("Added", "Your data has been Added", "ok");
+            await Navigation.PushAsync(new MainPage("Save"));
+        }
+        private async void Button_Clicked_1(object sender, EventArgs e)
+        {
+            var maincontact = new Employee { ID = Convert.ToInt16(Id.Text), UserName = username.Text, Password = Password.Text, ContactNo = Number.Text };
+
+            var httpClient = new HttpClient();
+
+            var json = JsonConvert.SerializeObject(maincontact);
+
+            var content = new StringContent(json);
+
+            content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
+
+            var response = await httpClient.PutAsync($"http://localhost:62797/api/Students/PutStudent/{maincontact.ID}", content);
+            DisplayAlert("Updated", "Your data has been Updated", "ok");
+            GetXml();
+        }
+        public async void GetXml()
+        {
+            if (NetworkCheck.IsInternet())
+            {
+                var httpClient = new HttpClient();
+                var response = await httpClient.GetStringAsync("http://203.0.113.10/TestAPI/api/Students/GetStudents");
+                var Employees = JsonConvert.DeserializeObject<List<Employee>>(response);
+                LV.ItemsSource = Employees;
+                // Gender
+                var httpClient1 = new HttpClient();
+                var response1 = await httpClient1.GetStringAsync("http://203.0.113.10/TestAPI/api/Students/GetGenders");
+                var Count = JsonConvert.DeserializeObject<List<Gender>>(response1);
+                Gender.ItemsSource = Count;
+                LVG.ItemsSource = Count;
+            }
+        }
+        private void OnTestLayoutLeftSwiped(object sender, SwipedEventArgs e)
+        {
+
+        }
+
+        private void OnTestLayoutRightSwiped(object sender, SwipedEventArgs e)
+        {
+
+        }
+        private void LV_ItemTapped(object sender, ItemTappedEventArgs e)
+        {
+            Employee e1 = e.Item as Employee;
+            Navigation.PushModalAsync(new MainPage(e1.UserName), false);
+        }
+
+        private void Button_Clicked(object sender, EventArgs e)
+        {
+            DependencyService.Get<IAdInterstitial>().ShowAd();
+            Navigation.PushModalAsync(new MainPage("WebView"), false);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,23 @@
+using Plugin.Connectivity;
+
+namespace App2
+{
+    class NetworkCheck
+    {
+        /// <summary>
+        /// Reads the plugin's connection state on every call; nothing is cached.
+        /// </summary>
+        public static bool IsInternet()
+        {
+            var isConnected = CrossConnectivity.Current.IsConnected;
+            if (isConnected == true)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+    }
+}
