@@ -12,8 +12,6 @@ using Xamarin.Forms.Xaml;
 
 namespace App2
 {
-    [XamlFilePath("ListViewPage1.xaml")]
-
     public partial class ListViewPage1 : ContentPage
     {
         public ObservableCollection<string> Items { get; set; }
@@ -22,6 +20,7 @@ namespace App2
         Button MinusBtn;
         Entry Entry;
         public List<Gender> renewweeklyitems { get; set; }
+        static readonly string BaseAddress = Environment.GetEnvironmentVariable("TESTAPI_URL") ?? "http://203.0.113.10/TestAPI";
 
         #region constructor
         /// <summary>
@@ -49,7 +48,7 @@ namespace App2
             Employee data1 = ((MenuItem)sender).CommandParameter as Employee;
 
             var httpClient = new HttpClient();
-            var response = await httpClient.DeleteAsync($"http://203.0.113.10/TestAPI/api/Students/DeleteStudent/{data1.ID}");
+            var response = await httpClient.DeleteAsync($"{BaseAddress}/api/Students/DeleteStudent/{data1.ID}");
             var CheckResponseXml = response.StatusCode;
             if (CheckResponseXml.ToString() == "OK") { DisplayAlert("Success", "Employee deleted successfully.", "ok"); }
             GetXml();
@@ -89,7 +88,7 @@ namespace App2
 
             content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-            var response = httpClient.PostAsync($"http://203.0.113.10/TestAPI/api/Students/PostStudent/{maincontact}", content);
+            var response = httpClient.PostAsync($"{BaseAddress}/api/Students/PostStudent/{maincontact}", content);
             DisplayAlert("Added", "Your data has been Added", "ok");
             await Navigation.PushAsync(new MainPage("Save"));
         }
@@ -105,7 +104,7 @@ namespace App2
 
             content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-            var response = await httpClient.PutAsync($"http://localhost:62797/api/Students/PutStudent/{maincontact.ID}", content);
+            var response = await httpClient.PutAsync($"{BaseAddress}/api/Students/PutStudent/{maincontact.ID}", content);
             DisplayAlert("Updated", "Your data has been Updated", "ok");
             GetXml();
         }
@@ -114,12 +113,12 @@ namespace App2
             if (NetworkCheck.IsInternet())
             {
                 var httpClient = new HttpClient();
-                var response = await httpClient.GetStringAsync("http://203.0.113.10/TestAPI/api/Students/GetStudents");
+                var response = await httpClient.GetStringAsync($"{BaseAddress}/api/Students/GetStudents");
                 var Employees = JsonConvert.DeserializeObject<List<Employee>>(response);
                 LV.ItemsSource = Employees;
                 // Gender
                 var httpClient1 = new HttpClient();
-                var response1 = await httpClient1.GetStringAsync("http://203.0.113.10/TestAPI/api/Students/GetGenders");
+                var response1 = await httpClient1.GetStringAsync($"{BaseAddress}/api/Students/GetGenders");
                 var Count = JsonConvert.DeserializeObject<List<Gender>>(response1);
                 Gender.ItemsSource = Count;
                 LVG.ItemsSource = Count;
