@@ -9,22 +9,27 @@ using Xunit;
 
 namespace App2.Tests
 {
-    public class GuideTests
+    /// <summary>Sets up the stand-in phone and collects what it prints (ads and alerts).</summary>
+    public abstract class PhoneTest
     {
-        readonly StringWriter output = new StringWriter();
+        protected readonly StringWriter output = new StringWriter();
 
-        public GuideTests()
+        protected PhoneTest()
         {
             Phone.SetUp();
             Console.SetOut(output);
         }
 
-        string Ads()
+        protected string Ads()
         {
             var ads = output.ToString().Split('\n').Select(line => line.Trim()).Where(line => line.EndsWith(" ad]"));
             output.GetStringBuilder().Clear();
             return string.Join(" ", ads);
         }
+    }
+
+    public class GuideTests : PhoneTest
+    {
 
         [Fact]
         public void StartOpensTheTopicListWithItsAds()
