@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Xamarin.Forms;
@@ -29,7 +30,7 @@ namespace App2
         public ListViewPage1()
         {
             InitializeComponent();
-            GetXml();
+            GetStudentsAndGenders();
             StepValue = 1;
             SSlider = new Slider
             {
@@ -45,22 +46,21 @@ namespace App2
         #region event handling methods
         public async void Remove_Clicked(object sender, EventArgs e)
         {
-            Employee data1 = ((MenuItem)sender).CommandParameter as Employee;
+            Employee employee = ((MenuItem)sender).CommandParameter as Employee;
 
             var httpClient = new HttpClient();
-            var response = await httpClient.DeleteAsync($"{BaseAddress}/api/Students/DeleteStudent/{data1.ID}");
-            var CheckResponseXml = response.StatusCode;
-            if (CheckResponseXml.ToString() == "OK") { DisplayAlert("Success", "Employee deleted successfully.", "ok"); }
-            GetXml();
+            var response = await httpClient.DeleteAsync($"{BaseAddress}/api/Students/DeleteStudent/{employee.ID}");
+            if (response.StatusCode == HttpStatusCode.OK) { DisplayAlert("Success", "Employee deleted successfully.", "ok"); }
+            GetStudentsAndGenders();
         }
         private async void Update_Clicked(object sender, EventArgs e)
         {
-            Employee data2 = ((MenuItem)sender).CommandParameter as Employee;
-            Id.Text = data2.ID.ToString();
-            username.Text = data2.UserName;
-            Password.Text = data2.Password;
-            Number.Text = data2.ContactNo;
-            Gender.SelectedItem = data2.GenderId;
+            Employee employee = ((MenuItem)sender).CommandParameter as Employee;
+            Id.Text = employee.ID.ToString();
+            username.Text = employee.UserName;
+            Password.Text = employee.Password;
+            Number.Text = employee.ContactNo;
+            Gender.SelectedItem = employee.GenderId;
         }
         private void OnSliderValueChanged(object sender, ValueChangedEventArgs e)
         {
@@ -106,9 +106,9 @@ namespace App2
 
             var response = await httpClient.PutAsync($"{BaseAddress}/api/Students/PutStudent/{maincontact.ID}", content);
             DisplayAlert("Updated", "Your data has been Updated", "ok");
-            GetXml();
+            GetStudentsAndGenders();
         }
-        public async void GetXml()
+        public async void GetStudentsAndGenders()
         {
             if (NetworkCheck.IsInternet())
             {
@@ -117,11 +117,10 @@ namespace App2
                 var Employees = JsonConvert.DeserializeObject<List<Employee>>(response);
                 LV.ItemsSource = Employees;
                 // Gender
-                var httpClient1 = new HttpClient();
-                var response1 = await httpClient1.GetStringAsync($"{BaseAddress}/api/Students/GetGenders");
-                var Count = JsonConvert.DeserializeObject<List<Gender>>(response1);
-                Gender.ItemsSource = Count;
-                LVG.ItemsSource = Count;
+                var gendersResponse = await httpClient.GetStringAsync($"{BaseAddress}/api/Students/GetGenders");
+                var genders = JsonConvert.DeserializeObject<List<Gender>>(gendersResponse);
+                Gender.ItemsSource = genders;
+                LVG.ItemsSource = genders;
             }
         }
         private void OnTestLayoutLeftSwiped(object sender, SwipedEventArgs e)
@@ -135,8 +134,8 @@ namespace App2
         }
         private void LV_ItemTapped(object sender, ItemTappedEventArgs e)
         {
-            Employee e1 = e.Item as Employee;
-            Navigation.PushModalAsync(new MainPage(e1.UserName), false);
+            Employee employee = e.Item as Employee;
+            Navigation.PushModalAsync(new MainPage(employee.UserName), false);
         }
 
         private void Button_Clicked(object sender, EventArgs e)
