@@ -9,15 +9,7 @@ namespace App2
         /// </summary>
         public static bool IsInternet()
         {
-            var isConnected = CrossConnectivity.Current.IsConnected;
-            if (isConnected == true)
-            {
-                return true;
-            }
-            else
-            {
-                return false;
-            }
+            return CrossConnectivity.Current.IsConnected;
         }
     }
 }
