@@ -30,7 +30,7 @@ namespace App2
             ((NavigationPage)Application.Current.MainPage).BarBackgroundColor = Color.FromHex("#87ceeb");
 
             //Show Ad interstitial
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 // Opening the page shows a full-screen ad on Android only. That platform needs an
                 // IAdInterstitial implementation registered with DependencyService.
@@ -127,7 +127,7 @@ namespace App2
         /// </summary>
         protected override bool OnBackButtonPressed()
         {
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 DependencyService.Get<IAdInterstitial>().ShowAd();
 

@@ -16,7 +16,7 @@ namespace App2
             
             // On Android a video ad is requested every time this page is built, before any topic
             // is picked; other platforms show no ad.
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 DependencyService.Get<IAdInterstitialVideo>().ShowAdVideo();
             }
@@ -24,7 +24,7 @@ namespace App2
         }
         public async void Button_Clicked_1(object sender, System.EventArgs e)
         {
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 // This topic requests its ad before navigating, while every other topic does so
                 // only after the push has completed.
@@ -55,7 +55,7 @@ namespace App2
             }
 
             await Navigation.PushAsync(new Decription());
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 DependencyService.Get<IAdInterstitialVideo>().ShowAdVideo();
             }
@@ -71,7 +71,7 @@ namespace App2
             }
 
             await Navigation.PushAsync(new Decription());
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 DependencyService.Get<IAdInterstitial>().ShowAd();
             }
@@ -85,7 +85,7 @@ namespace App2
             }
             await Navigation.PushAsync(new Decription());
 
-			if (Device.RuntimePlatform == "Android")
+			if (Device.RuntimePlatform == Device.Android)
             {
                 DependencyService.Get<IAdInterstitial>().ShowAd();
             }
@@ -100,7 +100,7 @@ namespace App2
             }
 
             await Navigation.PushAsync(new Decription());
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 DependencyService.Get<IAdInterstitialVideo>().ShowAdVideo();
             }
@@ -114,7 +114,7 @@ namespace App2
             }
 
             await Navigation.PushAsync(new Decription());
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 DependencyService.Get<IAdInterstitialVideo>().ShowAdVideo();
             }
@@ -129,7 +129,7 @@ namespace App2
             }
 
             await Navigation.PushAsync(new Decription());
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 DependencyService.Get<IAdInterstitialVideo>().ShowAdVideo();
             }
