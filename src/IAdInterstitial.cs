@@ -7,7 +7,7 @@ namespace App2
     {
         /// <summary>
         /// Resolved through DependencyService; only the Android paths of Decription call it.
-        /// It is also resolved when MainPage's "Second Page" button is clicked.
+        /// Resolved through DependencyService when MainPage's "Second Page" button is clicked.
         /// </summary>
         void ShowAd();
 
