@@ -92,6 +92,12 @@ namespace FormsHost
                         return $"no entry {parts[0]}";
                     entry.Text = parts.Length > 1 ? parts[1] : "";
                     return null;
+                case "pick":
+                    var picker = Views().OfType<Picker>().FirstOrDefault(p => p.Items.Contains(rest));
+                    if (picker == null)
+                        return $"no choice {rest}";
+                    picker.SelectedIndex = picker.Items.IndexOf(rest);
+                    return null;
                 case "row":
                 case "menu":
                     var rows = Views().OfType<ListView>().SelectMany(list => Cells(list).Select((cell, index) => (list, index, cell))).ToList();

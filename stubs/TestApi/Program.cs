@@ -28,8 +28,13 @@ namespace TestApi
             api.MapGet("GetGenders", () => genders);
             api.MapPost("PostStudent/{name}", (Student student) =>
             {
-                lock (students) students.Add(student);
-                return Results.Ok();
+                lock (students)
+                {
+                    if (students.Any(s => s.ID == student.ID))
+                        return Results.Conflict();
+                    students.Add(student);
+                    return Results.Ok();
+                }
             });
             api.MapPut("PutStudent/{id}", (int id, Student student) =>
             {
