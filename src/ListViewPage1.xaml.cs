@@ -48,9 +48,13 @@ namespace App2
         {
             Employee employee = ((MenuItem)sender).CommandParameter as Employee;
 
-            var httpClient = new HttpClient();
-            var response = await httpClient.DeleteAsync($"{BaseAddress}/api/Students/DeleteStudent/{employee.ID}");
-            if (response.StatusCode == HttpStatusCode.OK) { DisplayAlert("Success", "Employee deleted successfully.", "ok"); }
+            using var httpClient = new HttpClient();
+            try
+            {
+                var response = await httpClient.DeleteAsync($"{BaseAddress}/api/Students/DeleteStudent/{employee.ID}");
+                if (response.StatusCode == HttpStatusCode.OK) { DisplayAlert("Success", "Employee deleted successfully.", "ok"); }
+            }
+            catch (HttpRequestException) { }
             GetStudentsAndGenders();
         }
         private async void Update_Clicked(object sender, EventArgs e)
@@ -60,7 +64,7 @@ namespace App2
             username.Text = employee.UserName;
             Password.Text = employee.Password;
             Number.Text = employee.ContactNo;
-            Gender.SelectedItem = employee.GenderId;
+            Gender.SelectedIndex = Gender.Items.IndexOf(employee.GenderId);
         }
         private void OnSliderValueChanged(object sender, ValueChangedEventArgs e)
         {
@@ -78,9 +82,11 @@ namespace App2
 
         private async void NavigateButton_OnClicked(object sender, EventArgs e)
         {
-            var maincontact = new Employee { ID = Convert.ToInt16(Id.Text), UserName = username.Text, Password = Password.Text, ContactNo = Number.Text };
+            short id = 0;
+            if (!string.IsNullOrEmpty(Id.Text) && !Int16.TryParse(Id.Text, out id)) { await DisplayAlert("ID", "The ID must be a number.", "ok"); return; }
+            var maincontact = new Employee { ID = id, UserName = username.Text, Password = Password.Text, ContactNo = Number.Text, GenderId = (Gender.SelectedItem as Gender)?.gendername };
 
-            var httpClient = new HttpClient();
+            using var httpClient = new HttpClient();
 
             var json = JsonConvert.SerializeObject(maincontact);
 
@@ -88,15 +94,21 @@ namespace App2
 
             content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-            var response = httpClient.PostAsync($"{BaseAddress}/api/Students/PostStudent/{maincontact}", content);
-            DisplayAlert("Added", "Your data has been Added", "ok");
+            try
+            {
+                var response = await httpClient.PostAsync($"{BaseAddress}/api/Students/PostStudent/{maincontact}", content);
+                if (response.StatusCode == HttpStatusCode.OK) { DisplayAlert("Added", "Your data has been Added", "ok"); }
+            }
+            catch (HttpRequestException) { }
             await Navigation.PushAsync(new MainPage("Save"));
         }
         private async void Button_Clicked_1(object sender, EventArgs e)
         {
-            var maincontact = new Employee { ID = Convert.ToInt16(Id.Text), UserName = username.Text, Password = Password.Text, ContactNo = Number.Text };
+            short id = 0;
+            if (!string.IsNullOrEmpty(Id.Text) && !Int16.TryParse(Id.Text, out id)) { await DisplayAlert("ID", "The ID must be a number.", "ok"); return; }
+            var maincontact = new Employee { ID = id, UserName = username.Text, Password = Password.Text, ContactNo = Number.Text, GenderId = (Gender.SelectedItem as Gender)?.gendername };
 
-            var httpClient = new HttpClient();
+            using var httpClient = new HttpClient();
 
             var json = JsonConvert.SerializeObject(maincontact);
 
@@ -104,23 +116,31 @@ namespace App2
 
             content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-            var response = await httpClient.PutAsync($"{BaseAddress}/api/Students/PutStudent/{maincontact.ID}", content);
-            DisplayAlert("Updated", "Your data has been Updated", "ok");
+            try
+            {
+                var response = await httpClient.PutAsync($"{BaseAddress}/api/Students/PutStudent/{maincontact.ID}", content);
+                if (response.StatusCode == HttpStatusCode.OK) { DisplayAlert("Updated", "Your data has been Updated", "ok"); }
+            }
+            catch (HttpRequestException) { }
             GetStudentsAndGenders();
         }
         public async void GetStudentsAndGenders()
         {
             if (NetworkCheck.IsInternet())
             {
-                var httpClient = new HttpClient();
-                var response = await httpClient.GetStringAsync($"{BaseAddress}/api/Students/GetStudents");
-                var Employees = JsonConvert.DeserializeObject<List<Employee>>(response);
-                LV.ItemsSource = Employees;
-                // Gender
-                var gendersResponse = await httpClient.GetStringAsync($"{BaseAddress}/api/Students/GetGenders");
-                var genders = JsonConvert.DeserializeObject<List<Gender>>(gendersResponse);
-                Gender.ItemsSource = genders;
-                LVG.ItemsSource = genders;
+                using var httpClient = new HttpClient();
+                try
+                {
+                    var response = await httpClient.GetStringAsync($"{BaseAddress}/api/Students/GetStudents");
+                    var Employees = JsonConvert.DeserializeObject<List<Employee>>(response);
+                    LV.ItemsSource = Employees;
+                    // Gender
+                    var gendersResponse = await httpClient.GetStringAsync($"{BaseAddress}/api/Students/GetGenders");
+                    var genders = JsonConvert.DeserializeObject<List<Gender>>(gendersResponse);
+                    Gender.ItemsSource = genders;
+                    LVG.ItemsSource = genders;
+                }
+                catch (HttpRequestException) { }
             }
         }
         private void OnTestLayoutLeftSwiped(object sender, SwipedEventArgs e)

@@ -85,16 +85,34 @@ namespace App2.Tests
                 screen.Run($"type UserName {name}");
                 screen.Run("type Password secret");
                 screen.Run("type ContactNo 777");
+                screen.Run("pick Female");
                 screen.Run("tap Go to Main Page");
-                Assert.IsType<MainPage>(screen.Shown);
+                await Until(() => screen.Shown is MainPage);
                 screen.Show();
                 Assert.Contains("[alert] Added: Your data has been Added", output.ToString());
                 Assert.Contains("[alert] Save: Desc", output.ToString());
                 screen.Run("back");
             }
 
-            await Until(() => Students().Result.Count(s => s.ID == 61 || s.ID == 62) == 2);
-            Assert.Contains(new Student(61, "bob", "secret", "777", null), await Students());
+            Assert.Contains(new Student(61, "bob", "secret", "777", "Female"), await Students());
+            Assert.Contains(await Students(), s => s.ID == 62);
+        }
+
+        [Fact]
+        public async Task AddingAnIdTheServerRefusesOrNoNumberClaimsNoSuccess()
+        {
+            await Open(new Student(63, "dan", "pw", "1", null));
+
+            screen.Run("type ID 63");
+            screen.Run("tap Go to Main Page");
+            await Until(() => screen.Shown is MainPage);
+            Assert.DoesNotContain("[alert] Added", output.ToString());
+
+            screen.Run("back");
+            screen.Run("type ID abc");
+            screen.Run("tap Go to Main Page");
+            Assert.Contains("[alert] ID: The ID must be a number.", output.ToString());
+            Assert.IsType<ListViewPage1>(screen.Shown);
         }
 
         [Fact]
@@ -110,11 +128,15 @@ namespace App2.Tests
             Assert.Equal("123", page.FindByName<Entry>("Number").Text);
 
             screen.Run("type UserName deedee");
+            screen.Run("pick Female");
+            screen.Run("type ID 79");
+            screen.Run("tap Update");
+            screen.Run("type ID 71");
             screen.Run("tap Update");
 
             await Until(() => screen.Show().Contains("71 | deedee | pw | 123"));
-            Assert.Contains("[alert] Updated: Your data has been Updated", output.ToString());
-            Assert.Contains(new Student(71, "deedee", "pw", "123", null), await Students());
+            Assert.Single(output.ToString().Split('\n'), line => line.Contains("[alert] Updated: Your data has been Updated"));
+            Assert.Contains(new Student(71, "deedee", "pw", "123", "Female"), await Students());
         }
 
         [Fact]
